@@ -23,12 +23,13 @@ namespace Tileset_Merger {
             using (Graphics g = Graphics.FromImage(merged)) {
                 int y = 0;
                 for (int i = 0; i < images.Count; i++) {
-                    ImageAttributes a = new ImageAttributes();
-                    if (!trans[i].IsEmpty) {
-                        a.SetColorKey(trans[i], trans[i]);
-                    }
                     int w = images[i].Width, h = images[i].Height;
-                    g.DrawImage(images[i], new Rectangle(0, y, w, h), 0, 0, w, h, GraphicsUnit.Pixel, a);
+                    using (ImageAttributes a = new ImageAttributes()) {
+                        if (!trans[i].IsEmpty) {
+                            a.SetColorKey(trans[i], trans[i]);
+                        }
+                        g.DrawImage(images[i], new Rectangle(0, y, w, h), 0, 0, w, h, GraphicsUnit.Pixel, a);
+                    }
                     y += h;
                     images[i].Dispose();
                 }

@@ -11,7 +11,7 @@ using Xunit;
 public class Tests {
     static object Get(object o, string name)
     {
-        return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o);
+        return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
     }
 
     static void Call(object o, string name, EventArgs e)
