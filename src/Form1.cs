@@ -164,7 +164,9 @@ namespace Tileset_Merger {
                     trans.Add(f.trans);
                     Load_Files();
                 }
+                f.Dispose();
             }
+            g.Dispose();
         }
 
         private void button3_Click(object sender, EventArgs e)

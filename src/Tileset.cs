@@ -22,6 +22,14 @@ namespace Tileset_Merger {
             pictureBox1.Image = new Bitmap(file);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) {
+                pictureBox1.Image.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         private void InitializeComponent()
         {
             label1 = new Label();

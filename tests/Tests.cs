@@ -63,6 +63,9 @@ public class Tests {
         Assert.Equal(Color.Empty, t.trans);
         Call(t, "pictureBox1_MouseClick", new MouseEventArgs(MouseButtons.Left, 1, 1, 0, 0));
         Assert.Equal(Color.Blue.ToArgb(), t.trans.ToArgb());
+        Image image = ((PictureBox)Get(t, "pictureBox1")).Image;
+        t.Dispose();
+        Assert.Throws<ArgumentException>(() => image.Width);
     }
 
     [Fact]
