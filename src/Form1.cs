@@ -155,8 +155,7 @@ namespace Tileset_Merger {
 
             if (g.ShowDialog() == DialogResult.OK) {
                 Tileset f = new Tileset(g.FileName);
-                DialogResult r = f.ShowDialog();
-                if (r == DialogResult.OK) {
+                if (f.ShowDialog() == DialogResult.OK) {
                     // The three lists grow together, and only after Tileset returns OK, which
                     // keeps their indices aligned.
                     files.Add(g.FileName);
